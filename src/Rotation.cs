@@ -193,9 +193,9 @@ public class Rotation : MonoBehaviour
 
         valjakText.text = string.Empty;
 
-        // Index 0 sets both horizontal axes, index 1 sets height and needs a second value.
-        // Example: "2,4" gives scale (2.01, 2, 2.01).
-        ChangeSizeValjak(new Vector3(nPromjena[0] +0.01f, nPromjena[1] / 2, nPromjena[0] +0.01f));
+        // Index 0 sets both horizontal axes, index 1 sets height; a single value sets both.
+        // Example: "2,4" gives scale (2.01, 2, 2.01), "3" gives (3.01, 1.5, 3.01).
+        ChangeSizeValjak(new Vector3(nPromjena[0] +0.01f, nPromjena[nPromjena.Length > 1 ? 1 : 0] / 2, nPromjena[0] +0.01f));
     }
 
     public void UnosLopta()

@@ -45,6 +45,7 @@ public class RotationTests
     {
         Assert.Contains("valjak (0.00, 0.00, 0.00) (2.01, 2.00, 2.01)", Run("UnosValjak 2,4"));
         Assert.Equal("", scene.rotation.valjakText.text);
+        Assert.Contains("valjak (0.00, 0.00, 0.00) (3.01, 1.50, 3.01)", Run("UnosValjak 3"));
     }
 
     [Fact]
@@ -57,7 +58,6 @@ public class RotationTests
     [Theory]
     [InlineData("UnosValjak", "")]
     [InlineData("UnosValjak 2,x", "2,x")]
-    [InlineData("UnosValjak 3", "")]
     public void BadSizeIsAnErrorAndLeavesTheScale(string input, string textLeft)
     {
         Assert.StartsWith("error: ", Run("UnosValjak 2,4", input));
