@@ -63,32 +63,32 @@ public class Rotation : MonoBehaviour
     void MovementCamera()
     {
         test = false;
-        if (Input.GetKey((KeyCode.UpArrow)))
+        if (Input.GetKey(KeyCode.UpArrow))
         {
             x += speed;
             test = true;
         }
-        if (Input.GetKey((KeyCode.DownArrow)))
+        if (Input.GetKey(KeyCode.DownArrow))
         {
             x -= speed;
             test = true;
         }
-        if (Input.GetKey((KeyCode.RightArrow)))
+        if (Input.GetKey(KeyCode.RightArrow))
         {
             y -= speed;
             test = true;
         }
-        if (Input.GetKey((KeyCode.LeftArrow)))
+        if (Input.GetKey(KeyCode.LeftArrow))
         {
             y += speed;
             test = true;
         }
-        if (Input.GetKey((KeyCode.A)))
+        if (Input.GetKey(KeyCode.A))
         {
             z += speed;
             test = true;
         }
-        if (Input.GetKey((KeyCode.D)))
+        if (Input.GetKey(KeyCode.D))
         {
             z -= speed;
             test = true;
@@ -101,32 +101,32 @@ public class Rotation : MonoBehaviour
     void MovementLopta()
     {
         test = false;
-        if (Input.GetKey((KeyCode.UpArrow)))
+        if (Input.GetKey(KeyCode.UpArrow))
         {
             y2 += movspeed;
             test = true;
         }
-        if (Input.GetKey((KeyCode.DownArrow)))
+        if (Input.GetKey(KeyCode.DownArrow))
         {
             y2 -= movspeed;
             test = true;
         }
-        if (Input.GetKey((KeyCode.LeftArrow)))
+        if (Input.GetKey(KeyCode.LeftArrow))
         {
             x2 -= movspeed;
             test = true;
         }
-        if (Input.GetKey((KeyCode.RightArrow)))
+        if (Input.GetKey(KeyCode.RightArrow))
         {
             x2 += movspeed;
             test = true;
         }
-        if (Input.GetKey((KeyCode.A)))
+        if (Input.GetKey(KeyCode.A))
         {
             z2 += movspeed;
             test = true;
         }
-        if (Input.GetKey((KeyCode.D)))
+        if (Input.GetKey(KeyCode.D))
         {
             z2 -= movspeed;
             test = true;
@@ -137,32 +137,32 @@ public class Rotation : MonoBehaviour
     void MovementValjak()
     {
         test = false;
-        if (Input.GetKey((KeyCode.UpArrow)))
+        if (Input.GetKey(KeyCode.UpArrow))
         {
             y1 += movspeed;
             test = true;
         }
-        if (Input.GetKey((KeyCode.DownArrow)))
+        if (Input.GetKey(KeyCode.DownArrow))
         {
             y1 -= movspeed;
             test = true;
         }
-        if (Input.GetKey((KeyCode.LeftArrow)))
+        if (Input.GetKey(KeyCode.LeftArrow))
         {
             x1 -= movspeed;
             test = true;
         }
-        if (Input.GetKey((KeyCode.RightArrow)))
+        if (Input.GetKey(KeyCode.RightArrow))
         {
             x1 += movspeed;
             test = true;
         }
-        if (Input.GetKey((KeyCode.A)))
+        if (Input.GetKey(KeyCode.A))
         {
             z1 += movspeed;
             test = true;
         }
-        if (Input.GetKey((KeyCode.D)))
+        if (Input.GetKey(KeyCode.D))
         {
             z1 -= movspeed;
             test = true;
