@@ -284,8 +284,8 @@ public class Rotation : MonoBehaviour
     /// </summary>
     public void Set()
     {
-        lopta.transform.position = new Vector3(0,0,0);
-        valjak.transform.position = new Vector3(0, 0, 0);
+        lopta.transform.position = Vector3.zero;
+        valjak.transform.position = Vector3.zero;
         x1 = y1 = z1 = 0;
         x2 = y2 = z2 = 0;
     }
